@@ -1,0 +1,55 @@
+using UnityEngine;
+
+public class baf_time_plus : MonoBehaviour {
+
+    public int colichestvo;
+    public int cena;
+    mani mani_player;
+    public smena_razdela sr;
+
+    // Use this for initialization
+    void Start()
+    {
+        mani_player = GameObject.Find("Mani").GetComponent<mani>();
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+
+    public void plus()
+    {
+        if (PlayerPrefs.HasKey("baf_time"))
+        {
+            int a = PlayerPrefs.GetInt("baf_time") + colichestvo;
+            PlayerPrefs.SetInt("baf_time", a);
+            PlayerPrefs.Save();
+
+        }
+        else
+        {
+            PlayerPrefs.SetInt("baf_time", colichestvo + 2);
+            PlayerPrefs.Save();
+        }
+    }
+
+    public void proverka_mani()
+    {
+        if (mani_player.mani_player >= cena)
+        {
+            mani_player.mani_player = mani_player.mani_player - cena;
+            PlayerPrefs.SetInt("mani_player", mani_player.mani_player);
+            PlayerPrefs.Save();
+
+            plus();
+        }
+        else
+        {
+            int a = 2;
+            sr.smena(a);
+        }
+
+    }
+}

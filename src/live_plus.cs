@@ -1,0 +1,55 @@
+using UnityEngine;
+
+public class live_plus : MonoBehaviour {
+    public int colichestvo;
+    public int cena;
+    mani mani_player;
+
+    public smena_razdela sr;
+    // Use this for initialization
+    void Start()
+    {
+        mani_player = GameObject.Find("Mani").GetComponent<mani>();
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+
+    public void plus()
+    {
+        if (PlayerPrefs.HasKey("live_magaz"))
+        {
+            int a = PlayerPrefs.GetInt("live_magaz", colichestvo) + colichestvo;
+            PlayerPrefs.SetInt("live_magaz", a);
+            PlayerPrefs.Save();
+
+        }
+        else
+        {
+            PlayerPrefs.SetInt("live_magaz", colichestvo);
+            PlayerPrefs.Save();
+        }
+    }
+
+    public void proverka_mani()
+    {
+        if (mani_player.mani_player >= cena)
+        {
+            mani_player.mani_player = mani_player.mani_player - cena;
+            PlayerPrefs.SetInt("mani_player", mani_player.mani_player);
+            PlayerPrefs.Save();
+
+            plus();
+        }
+        else
+        {
+            int a = 2;
+            sr.smena(a);
+
+        }
+
+    }
+}
