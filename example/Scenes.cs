@@ -209,9 +209,12 @@ public static class Scenes
         var scrol = Obj("scrol", levels).AddComponent<scrol_lvl>();
         scrol.l_baton = Button("lvl_left", levels);
         scrol.p_batton = Button("lvl_right", levels);
-        scrol.l_baton.AddComponent<batton_lvl_magaz>().sdvig = -1;
-        scrol.p_batton.AddComponent<batton_lvl_magaz>().sdvig = 1;
-        scrol.l_baton.GetComponent<batton_lvl_magaz>().nm = scrol.p_batton.GetComponent<batton_lvl_magaz>().nm = nm;
+        foreach (var (button, sdvig) in new[] { (scrol.l_baton, -1), (scrol.p_batton, 1) })
+        {
+            var shift = button.AddComponent<batton_lvl_magaz>();
+            shift.nm = nm;
+            shift.sdvig = sdvig;
+        }
 
         foreach (var pack in new[] { "mani_150", "mani_350", "mani_550" }) Button(pack, sr.razdel[2]).AddComponent<PurchaseManager>();
 
