@@ -26,9 +26,9 @@ txt_time=GameObject.Find("time_duh").GetComponent<Text>();
         sm=GameObject.Find("spown_menedjer").GetComponent<spawn_menedjer>();
         ap=GameObject.Find("Paused_menedjer").GetComponent<AppPaused>();
         au=GetComponent<AudioSource>();
-        // The first launch grants 2 charges, added to any saved count, and marks baf_duh_start.
-        // Later launches load the saved count, or 2 if none. Example: saved 1 gives 3 on the first
-        // launch.
+        // The first launch grants 2 charges and marks baf_duh_start. A count bought before it
+        // already holds those 2 (baf_duh_plus adds them), so it is loaded as saved. Later launches
+        // load the saved count, or 2 if none.
         if(PlayerPrefs.HasKey("baf_duh_start"))
         {
             if(PlayerPrefs.HasKey("baf_duh"))
@@ -42,7 +42,7 @@ colichestvo=2;
         {
              if(PlayerPrefs.HasKey("baf_duh"))
             {
-colichestvo=PlayerPrefs.GetInt("baf_duh")+2;
+colichestvo=PlayerPrefs.GetInt("baf_duh");
             }else
             {
 colichestvo=2;

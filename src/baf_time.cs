@@ -51,7 +51,7 @@ public class baf_time : MonoBehaviour
         {
             if (PlayerPrefs.HasKey("baf_time"))
             {
-                colichestvo = PlayerPrefs.GetInt("baf_time") + 2;
+                colichestvo = PlayerPrefs.GetInt("baf_time");
             }
             else
             {

@@ -39,7 +39,6 @@ Destroy(this.gameObject);
         if(flag_hz_shar)
         {
             Instantiate(fvx_hz_shar,collision.transform.position,Quaternion.identity);
-            au.PlayOneShot(udar);
             Destroy(this.gameObject);
         }else
         {

@@ -189,11 +189,6 @@ public class GameTests
     public void Soul_power_up_spends_a_charge_and_stops_hazards_for_its_time()
     {
         var p = new Play();
-        PlayerPrefs.SetInt("baf_duh", 1);
-        p.Run("load game");
-        Assert.Equal("3", Text("colichestvo_duh"));
-        p.Run("load game");
-        Assert.Equal("1", Text("colichestvo_duh"));
         PlayerPrefs.SetInt("baf_duh", 2);
         p.Run("load game", "click trener_batton vhod_ehit", "click baf_duh baf", "click baf_duh baf");
         Assert.Equal(1, PlayerPrefs.GetInt("baf_duh"));

@@ -48,13 +48,15 @@ public class MenuTests
         p.Run("click live_plus proverka_mani");
         Assert.Equal("20", Text("Mani"));
         Assert.True(Shown("razdel2"));
-        PlayerPrefs.SetInt("mani_player", 30);
+        PlayerPrefs.SetInt("mani_player", 60);
         p.Run("load menu", "click open_shop clic", "click baf_duh_plus proverka_mani", "click baf_time_plus proverka_mani");
         Assert.Equal(4, PlayerPrefs.GetInt("baf_duh"));
-        Assert.False(PlayerPrefs.HasKey("baf_time"));
+        Assert.Equal(3, PlayerPrefs.GetInt("baf_time"));
+        // Charges bought before the first game already hold its 2 starter charges.
         p.Run("load game");
         Assert.Equal("4", Text("live"));
-        Assert.Equal("6", Text("colichestvo_duh"));
+        Assert.Equal("4", Text("colichestvo_duh"));
+        Assert.Equal("3", Text("colichestvo_time"));
     }
 
     [Fact]
@@ -131,11 +133,10 @@ public class MenuTests
     public void Delete_save_makes_the_next_start_a_first_launch()
     {
         var p = new Play("game");
-        p.Run("load game", "load menu", "click del_save del");
+        p.Run("click trener_batton vhod_ehit", "click baf_duh baf", "load menu", "click del_save del");
         Assert.Equal("", p.Run("prefs"));
-        PlayerPrefs.SetInt("baf_duh", 1);
         p.Run("load game");
-        Assert.Equal("3", Text("colichestvo_duh"));
+        Assert.Equal("2", Text("colichestvo_duh"));
     }
 
     [Fact]
