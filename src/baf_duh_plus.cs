@@ -25,8 +25,7 @@ public class baf_duh_plus : MonoBehaviour
     {
         if (PlayerPrefs.HasKey("baf_duh"))
         {
-            int a = PlayerPrefs.GetInt("baf_duh") + colichestvo;
-            PlayerPrefs.SetInt("baf_duh", a);
+            PlayerPrefs.SetInt("baf_duh", PlayerPrefs.GetInt("baf_duh") + colichestvo);
             PlayerPrefs.Save();
 
         }
@@ -49,8 +48,7 @@ public class baf_duh_plus : MonoBehaviour
         }
           else
         {
-            int a = 2;
-            sr.smena(a);
+            sr.smena(2);
             
         }
         

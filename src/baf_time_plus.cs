@@ -23,8 +23,7 @@ public class baf_time_plus : MonoBehaviour {
     {
         if (PlayerPrefs.HasKey("baf_time"))
         {
-            int a = PlayerPrefs.GetInt("baf_time") + colichestvo;
-            PlayerPrefs.SetInt("baf_time", a);
+            PlayerPrefs.SetInt("baf_time", PlayerPrefs.GetInt("baf_time") + colichestvo);
             PlayerPrefs.Save();
 
         }
@@ -47,8 +46,7 @@ public class baf_time_plus : MonoBehaviour {
         }
         else
         {
-            int a = 2;
-            sr.smena(a);
+            sr.smena(2);
         }
 
     }

@@ -22,8 +22,7 @@ public class live_plus : MonoBehaviour {
     {
         if (PlayerPrefs.HasKey("live_magaz"))
         {
-            int a = PlayerPrefs.GetInt("live_magaz", colichestvo) + colichestvo;
-            PlayerPrefs.SetInt("live_magaz", a);
+            PlayerPrefs.SetInt("live_magaz", PlayerPrefs.GetInt("live_magaz", colichestvo) + colichestvo);
             PlayerPrefs.Save();
 
         }
@@ -46,8 +45,7 @@ public class live_plus : MonoBehaviour {
         }
         else
         {
-            int a = 2;
-            sr.smena(a);
+            sr.smena(2);
 
         }
 

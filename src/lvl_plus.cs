@@ -40,8 +40,7 @@ public class lvl_plus : MonoBehaviour {
         }
         else
         {
-            int a = 2;
-            sr.smena(a);
+            sr.smena(2);
         }
 
     }
