@@ -5,7 +5,7 @@ public class scrol_lvl : MonoBehaviour {
     public static GameObject lvl;
     public GameObject lbl;
     public  GameObject l_baton, p_batton;
-    int cc;
+    int conec;
     // Use this for initialization
     void Start () {
         Time.timeScale = 1;
@@ -22,18 +22,18 @@ public class scrol_lvl : MonoBehaviour {
         {
             lvl =      col.gameObject;
             lvl.GetComponent<tovar_lvl_sostoynie>().sostoynie();
-            cc = lvl.GetComponent<tovar_lvl_sostoynie>().conec;
-            if (cc==1)
+            conec = lvl.GetComponent<tovar_lvl_sostoynie>().conec;
+            if (conec==1)
             {
                 l_baton.SetActive(false);
                 p_batton.SetActive(true);
             }
-            if (cc==2)
+            if (conec==2)
             {
                 l_baton.SetActive(true);
                 p_batton.SetActive(false);
             }
-            if (cc == 0)
+            if (conec == 0)
             {
                 l_baton.SetActive(true);
                 p_batton.SetActive(true);
