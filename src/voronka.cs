@@ -32,11 +32,11 @@ public class voronka : MonoBehaviour
         if (collision.gameObject.tag == "sh")
         {
             sd.score++;
-            Instantiate(fvx_zachot, transform.position, Quaternion.Euler(0, 0, 0));          
+            Instantiate(fvx_zachot, transform.position, Quaternion.identity);          
         }
         if (collision.gameObject.tag == "hz")
         {
-            Instantiate(fvx_zachot_minus, transform.position, Quaternion.Euler(0,0,0));
+            Instantiate(fvx_zachot_minus, transform.position, Quaternion.identity);
             if (sd.score > 0)
             {
                 sd.score--;
@@ -44,7 +44,7 @@ public class voronka : MonoBehaviour
         }
         if (collision.gameObject.tag=="mani")
         {
-            Instantiate(fvx_zachot_mani, transform.position, Quaternion.Euler(0, 0, 0));
+            Instantiate(fvx_zachot_mani, transform.position, Quaternion.identity);
             sm.mani++;
             PlayerPrefs.SetInt("mani_player", 1+PlayerPrefs.GetInt("mani_player"));
             PlayerPrefs.Save();
